@@ -35,6 +35,10 @@ namespace ProteusBasicElectronicsCourse
 
 		private void lst_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
 		{
+			if (lst.SelectedItem == null)
+			{
+				return;
+			}
 			try
 			{
 				NewLateBinding.LateCall(null, typeof(Process), "Start", new object[] {
