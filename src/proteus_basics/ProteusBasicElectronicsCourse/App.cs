@@ -188,7 +188,6 @@ namespace ProteusBasicElectronicsCourse
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				Interaction.MsgBox("Could not locate the Proteus samples folder. Please verify that Proteus is installed.", MsgBoxStyle.Critical, "Error");
 				ProjectData.EndApp();
 				ProjectData.ClearProjectError();

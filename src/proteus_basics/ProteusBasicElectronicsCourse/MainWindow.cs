@@ -48,8 +48,7 @@ namespace ProteusBasicElectronicsCourse
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				Interaction.MsgBox(ex2.Message + "\r\n\r\nPlease verify that Proteus is installed.", MsgBoxStyle.Critical, "Error");
+				Interaction.MsgBox(ex.Message + "\r\n\r\nPlease verify that Proteus is installed.", MsgBoxStyle.Critical, "Error");
 				ProjectData.ClearProjectError();
 			}
 		}
