@@ -166,12 +166,12 @@ namespace ProteusBasicElectronicsCourse
 						throw new Exception();
 					}
 					string[] Versions = RegKey.GetSubKeyNames();
-					if (Information.UBound((System.Array)Versions, 1) == -1)
+					if (Information.UBound(Versions) == -1)
 					{
 						throw new Exception();
 					}
 					Array.Sort(Versions);
-					string CurrentVersion = Versions[Information.UBound((System.Array)Versions, 1)];
+					string CurrentVersion = Versions[Information.UBound(Versions)];
 					RegKey = RegKey.OpenSubKey(CurrentVersion);
 					if (RegKey == null)
 					{
