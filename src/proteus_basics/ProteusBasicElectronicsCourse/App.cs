@@ -177,8 +177,7 @@ namespace ProteusBasicElectronicsCourse
 					{
 						throw new Exception();
 					}
-					CurrentVersion = Conversions.ToString(RegKey.GetValue("Path"));
-					ProteusSamplesPath = CurrentVersion + "\\Samples\\";
+					ProteusSamplesPath = Conversions.ToString(RegKey.GetValue("Path")) + "\\Samples\\";
 				}
 				if (!Directory.Exists(ProteusSamplesPath))
 				{
