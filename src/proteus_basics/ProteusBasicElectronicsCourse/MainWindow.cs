@@ -114,14 +114,14 @@ namespace ProteusBasicElectronicsCourse
 	{
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			SampleLayoutCategory SampleCategory = (SampleLayoutCategory)Conversions.ToInteger(value);
+			SampleLayoutCategory SampleCategory = (SampleLayoutCategory)value;
 			if (SampleCategory == SampleLayoutCategory.Ohms_Law)
 			{
 				return "Ohm's Law";
 			}
 			else
 			{
-				return Strings.Replace(Enum.GetName(typeof(SampleLayoutCategory), RuntimeHelpers.GetObjectValue(value)), "_", " ", 1, -1, CompareMethod.Binary);
+				return Strings.Replace(Enum.GetName(typeof(SampleLayoutCategory), value), "_", " ");
 			}
 		}
 
